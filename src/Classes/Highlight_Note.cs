@@ -1,0 +1,36 @@
+namespace WRichTextControl.Classes
+{
+	using System;
+	using System.Windows.Forms;
+	using System.Text.RegularExpressions;
+
+	public class Highlight_Note : HighlightBase
+	{
+		#region constructor
+		public Highlight_Note()	{}
+		#endregion
+		
+		public override void Highlight(RichTextBox rtb)
+		{
+			UnHighlight(rtb);
+
+			string result = rtb.Rtf;
+			result = CreateColorTable(result);
+			result = HighlightText(result);
+			rtb.Rtf = result;
+		}
+
+		public override string HighlightText(string result)
+		{
+			// An empty keyword pattern would match at every position, so without keywords the text
+			// stays as it is.
+			if (keywords==null || keywords == string.Empty) return result;
+			Regex regex = new Regex(keywords);
+			result = regex.Replace(result,new MatchEvaluator(KeywordHandler));
+			// highlight strings
+			regex = new Regex("@?\"[^\"]*\"");
+			result = regex.Replace(result,new MatchEvaluator(LiteralHandler));
+			return result;
+		}
+	}
+}

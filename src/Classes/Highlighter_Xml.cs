@@ -1,0 +1,44 @@
+namespace WRichTextControl.Classes
+{
+	using System;
+	using System.Windows.Forms;
+	using System.Text.RegularExpressions;
+
+	public class Highlighter_Xml : HighlightBase
+	{
+		#region constructor
+		public Highlighter_Xml()	{}
+		#endregion
+		
+		public override void Highlight(RichTextBox rtb)
+		{
+			UnHighlight(rtb);
+
+			// Works on the RTF text, so the patterns can also hit control words; the colour table
+			// goes in first so the handlers have colours to refer to.
+			string result = rtb.Rtf;
+			result = CreateColorTable(result);
+			result = HighlightText(result);
+			rtb.Rtf = result;
+		}
+
+		public override string HighlightText(string result)
+		{
+			// must not be with RegexOptions.Singleline
+			Regex regex = new Regex(" \\w*=");
+			// not greedy on option so one is able to do replacenments
+			// on string we currently replace
+			regex = new Regex("<.*?>", RegexOptions.Singleline );
+			result = regex.Replace(result,new MatchEvaluator(KeywordHandler));
+			// not greedy on option so one is able to do replacenments
+			// on string we currently replace
+			regex = new Regex(".?>");
+			result = regex.Replace(result,new MatchEvaluator(KeywordHandler));
+			// highlight strings
+			regex = new Regex("@?\"[^\"]*\"");
+			result = regex.Replace(result,new MatchEvaluator(LiteralHandler));
+
+			return result;
+		}
+	}
+}
