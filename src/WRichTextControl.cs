@@ -58,7 +58,7 @@ namespace WRichTextControl
 		/// <summary>
 		/// Turns a comma list into one whole-word regex, so "a,b" becomes \ba\b|\bb\b. Entries are
 		/// not escaped, so regex characters in them keep their meaning; null leaves the keywords
-		/// unchanged.
+		/// unchanged, an empty string leaves none.
 		/// </summary>
 		public void SetNoteKeywords(string str)
 		{
@@ -67,7 +67,7 @@ namespace WRichTextControl
 			System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(",");
 			string s = r.Replace(str, @"\b|\b");
 			// create Regex
-			hlNote.Keywords =@"\b" + s + @"\b";
+			hlNote.Keywords = str == string.Empty ? str : @"\b" + s + @"\b";
 		}
 		/// <summary>
 		/// Reverses SetNoteKeywords by stripping \b and turning '|' into ',', so \ba\b|\bb\b gives

@@ -67,11 +67,17 @@ namespace WRichTextControl.Classes
 		/// </summary>
 		public virtual void Highlight(RichTextBox rtb)
 		{
+			UnHighlight(rtb);
+
+			string result = rtb.Rtf;
+			result = CreateColorTable(result);
+			result = HighlightText(result);
+			rtb.Rtf = result;
 		}
 
 		public virtual string HighlightText(string result)
 		{
-			return string.Empty;
+			return result;
 		}
 
 		/// <summary>
@@ -86,17 +92,17 @@ namespace WRichTextControl.Classes
 		protected static void UnHighlight(RichTextBox rtb)
 		{
 			string text = rtb.Rtf;
-			// Strips \cf tokens (with or without a trailing space) so text returns to the default
-			// colour before a new pass.
+			// Strips \cf tokens (with or without a trailing space) and puts in our colour table, whose
+			// first entry is empty (Mono's is not), so text returns to the default colour.
 			Regex r = new Regex(@"\\cf?\d |\\cf?\d");
 
 			// Only text from \viewkind4 on is cleaned, so the font and colour tables above it stay
-			// intact; IndexOf returns -1 if the marker is absent and Substring then throws.
-			int topIndex = text.IndexOf(@"\viewkind4");
+			// intact; where the marker is absent (Mono) the whole text is cleaned.
+			int topIndex = Math.Max(0, text.IndexOf(@"\viewkind4"));
 			string topText = text.Substring(0, topIndex);
 			string bottomText = text.Substring(topIndex);
 			bottomText = r.Replace(bottomText, "");
-			rtb.Rtf = topText + bottomText;
+			rtb.Rtf = CreateColorTable(topText + bottomText);
 		}
 
 		protected static string CreateColorTable(string s)
