@@ -69,6 +69,8 @@ namespace WRichTextControl.Classes
 		{
 			UnHighlight(rtb);
 
+			// Works on the RTF text, so the patterns can also hit control words; the colour table
+			// goes in first so the handlers have colours to refer to.
 			string result = rtb.Rtf;
 			result = CreateColorTable(result);
 			result = HighlightText(result);

@@ -10,16 +10,6 @@ namespace WRichTextControl.Classes
 		public Highlight_Note()	{}
 		#endregion
 		
-		public override void Highlight(RichTextBox rtb)
-		{
-			UnHighlight(rtb);
-
-			string result = rtb.Rtf;
-			result = CreateColorTable(result);
-			result = HighlightText(result);
-			rtb.Rtf = result;
-		}
-
 		public override string HighlightText(string result)
 		{
 			// An empty keyword pattern would match at every position, so without keywords the text

@@ -10,18 +10,6 @@ namespace WRichTextControl.Classes
 		public Highlighter_Xml()	{}
 		#endregion
 		
-		public override void Highlight(RichTextBox rtb)
-		{
-			UnHighlight(rtb);
-
-			// Works on the RTF text, so the patterns can also hit control words; the colour table
-			// goes in first so the handlers have colours to refer to.
-			string result = rtb.Rtf;
-			result = CreateColorTable(result);
-			result = HighlightText(result);
-			rtb.Rtf = result;
-		}
-
 		public override string HighlightText(string result)
 		{
 			// must not be with RegexOptions.Singleline
