@@ -75,7 +75,7 @@ namespace WRichTextControl
 		/// </summary>
 		public string GetNoteKeywords()
 		{
-			string s = hlNote.Keywords;
+			string s = hlNote.Keywords ?? string.Empty;
 			// remove '\b'
 			System.Text.RegularExpressions.Regex r = new System.Text.RegularExpressions.Regex(@"\\b");
 			string q = r.Replace(s, "");

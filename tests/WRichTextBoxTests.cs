@@ -42,6 +42,7 @@ namespace WRichTextControl.Tests
 		public void NoteKeywordsReadBack()
 		{
 			WRichTextBox box = new WRichTextBox();
+			Assert.Equal("", box.GetNoteKeywords());
 			box.SetNoteKeywords("foo,bar");
 			Assert.Equal("foo,bar", box.GetNoteKeywords());
 		}
