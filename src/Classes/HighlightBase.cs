@@ -118,7 +118,7 @@ namespace WRichTextControl.Classes
 			s = r.Replace(s, "");
 			regexString = @";}}";
 			r = new Regex(regexString);
-			return s = r.Replace(s, regexString + rtfColorTable);
+			return r.Replace(s, regexString + rtfColorTable);
 		}
 
 		protected string LiteralHandler(Match m)
@@ -127,13 +127,13 @@ namespace WRichTextControl.Classes
 			// Colour codes already inside a literal are dropped so keywords or comments within it
 			// stay literal-coloured.
 			str = Regex.Replace(str, @"\\cf2 |\\cf1 |\\cf4 ", "");
-			return str = clrLiteral + str + clrDefault;
+			return clrLiteral + str + clrDefault;
 		}
 
 		protected string CharacterHandler(Match m)
 		{
 			string str = m.ToString();
-			return str = clrLiteral + str + clrDefault;
+			return clrLiteral + str + clrDefault;
 		}
 
 		protected string KeywordHandler(Match m)
@@ -146,14 +146,14 @@ namespace WRichTextControl.Classes
 		{
 			string str = m.ToString();
 			str = Regex.Replace(str, @"\\cf1 |\\cf2 |\\cf3 ", "");
-			return str = clrComment + str + clrDefault;
+			return clrComment + str + clrDefault;
 		}
 
 		protected string CleanupHandler(Match m)
 		{
 			string str = m.ToString();
 			str = Regex.Replace(str, @"\\cf4 |\\cf1 ", "");
-			return str = clrLiteral + str + clrDefault;
+			return clrLiteral + str + clrDefault;
 		}
 	}
 }
