@@ -1,7 +1,6 @@
 namespace WRichTextControl.Classes
 {
 	using System;
-	using System.Windows.Forms;
 	using System.Text.RegularExpressions;
 
 	public class Highlighter_Xml : HighlightBase
